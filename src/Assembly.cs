@@ -140,7 +140,7 @@ namespace FirstRun
         }
         private void abtn_Next_Click(object sender, EventArgs e) { prev_next(1); }
         private void abtn_Back_Click(object sender, EventArgs e) { prev_next(-1); }
-        private void Assembly_FormClosing(object sender, FormClosingEventArgs e) { Application.Exit(); }
+        private void Assembly_FormClosing(object sender, FormClosingEventArgs e) { if (e.CloseReason != CloseReason.ApplicationExitCall) Application.Exit(); } // Mono's Exit closes this form again
 
         private void Assembly_Shown(object sender, EventArgs e) { 
             SetStep(); 
