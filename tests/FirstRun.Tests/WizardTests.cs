@@ -70,7 +70,9 @@ namespace FirstRun.Tests
                 try { action(); } finally { dup2(saved, 1); }
             }
             for (int i = 0; i < 50 && new FileInfo(file).Length == 0; i++) System.Threading.Thread.Sleep(100);
-            return File.ReadAllText(file);
+            string text = File.ReadAllText(file);
+            File.Delete(file);
+            return text;
         }
 
         static void Tick(Assembly a, int times) { for (int i = 0; i < times; i++) Call(a, "tmr_Device_Tick"); }
