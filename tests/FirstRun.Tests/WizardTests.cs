@@ -45,12 +45,18 @@ namespace FirstRun.Tests
             File.WriteAllText(Path.Combine(dir, "idProduct"), product + "\n");
         }
 
-        // opens the wizard, ticks the box and goes on with Next up to the given step
-        static Assembly Wizard(int step)
+        static Assembly Open()
         {
             Assembly a = new Assembly();
             a.Show();
             Call(a, "Assembly_Shown");
+            return a;
+        }
+
+        // opens the wizard, ticks the box and goes on with Next up to the given step
+        static Assembly Wizard(int step)
+        {
+            Assembly a = Open();
             Call(a, "p_check_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             while (Step(a) < step) Call(a, "abtn_Next_Click");
             return a;
@@ -99,9 +105,7 @@ namespace FirstRun.Tests
         [Fact]
         public void TickBoxGatesNext()
         {
-            Assembly a = new Assembly();
-            a.Show();
-            Call(a, "Assembly_Shown");
+            Assembly a = Open();
             Call(a, "abtn_Next_Click");
             Assert.Equal(1, Step(a));
             Call(a, "p_check_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
