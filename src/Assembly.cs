@@ -122,6 +122,7 @@ namespace FirstRun
             if (cat_num == 9 && next == -1) next = -2;
             if (cat_num == 11 && next > 0) return; // stop if finished
 
+            if (next < 0) program_name = ""; // setup starts only when leaving its page forwards
             tmr_Device.Stop();
             step_num += next;
 

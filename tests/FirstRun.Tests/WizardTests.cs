@@ -145,15 +145,17 @@ namespace FirstRun.Tests
         }
 
         [Fact]
-        public void BackFromSetupSkipsTheDevicePage()
+        public void SetupStartsOnLeavingItsPageForwards()
         {
             Attach("0504");
             Assembly a = Wizard(8);
             Tick(a, 2);
             Call(a, "abtn_Next_Click");
             Assert.Equal(9, Step(a));
-            Assert.Contains("setup.exe stand-in", Printed(() => Call(a, "abtn_Back_Click")));
-            Assert.Equal(7, Step(a));
+            Assert.DoesNotContain("setup.exe", Printed(() => Call(a, "abtn_Back_Click")));
+            Assert.Equal(7, Step(a)); // back skips the device page
+            while (Step(a) < 9) Call(a, "abtn_Next_Click");
+            Assert.Contains("setup.exe stand-in", Printed(() => Call(a, "abtn_Next_Click")));
         }
 
         [Fact]
