@@ -206,6 +206,7 @@ namespace FirstRun
             }
             if (device_timeout-- <= 0 && !device_ok && !dev_mgr_started) {
                 p_main.BackgroundImage = new Bitmap(setpic("inst_011"));
+                p_main.Refresh(); using (Graphics g = p_main.CreateGraphics()) g.Flush(); // show it before the pause
                 Thread.Sleep(1500);
                 dev_mgr_started = true;
                 Process.Start("devmgmt.msc"); device_timeout = 90000; 
