@@ -221,10 +221,12 @@ namespace FirstRun
         private void lbl_support_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { Process.Start(@"http://www.launchpad-vendor.example/support"); }
         private void cb_main_CheckedChanged(object sender, EventArgs e) { }
         private void btn_Finish_Click(object sender, EventArgs e) { this.Close(); }
-        private void abtn_Next_EnabledChanged(object sender, EventArgs e) { string s = ""; s = abtn_Next.Enabled ? "" : "_off"; abtn_Next.BackgroundImage = new Bitmap(setpic("button_right" + s, "png")); this.Refresh(); }
-        private void abtn_Back_EnabledChanged(object sender, EventArgs e) { string s = ""; s = abtn_Back.Enabled ? "" : "_off"; abtn_Back.BackgroundImage = new Bitmap(setpic("button_left" + s, "png")); this.Refresh(); }
+        private void abtn_Next_EnabledChanged(object sender, EventArgs e) { string s = ""; s = abtn_Next.Enabled ? "" : "_off"; Image old = abtn_Next.BackgroundImage; abtn_Next.BackgroundImage = new Bitmap(setpic("button_right" + s, "png")); if (old != null) old.Dispose(); this.Refresh(); }
+        private void abtn_Back_EnabledChanged(object sender, EventArgs e) { string s = ""; s = abtn_Back.Enabled ? "" : "_off"; Image old = abtn_Back.BackgroundImage; abtn_Back.BackgroundImage = new Bitmap(setpic("button_left" + s, "png")); if (old != null) old.Dispose(); this.Refresh(); }
         private void p_check_MouseClick(object sender, MouseEventArgs e) { 
+            Image old = p_check.BackgroundImage;
             p_check.BackgroundImage = p_check.BackgroundImage == null ? new Bitmap(setpic("checkmark", "png")) : null; 
+            if (old != null) old.Dispose();
             abtn_Next_EnabledChanged(sender, e);
             abtn_Next.Enabled = p_check.BackgroundImage != null;
             this.Refresh();
