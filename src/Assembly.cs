@@ -148,15 +148,14 @@ namespace FirstRun
         }
 
         bool prog_installed(string program) {
-            bool ret = false; RegistryKey rk; string s;
+            bool ret = false; RegistryKey rk;
             string key_value = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall";
             RegistryKey unistall_Key = Registry.LocalMachine.OpenSubKey(key_value);
 
             using (unistall_Key) {
                 string[] SubKeys = unistall_Key.GetSubKeyNames();
                 foreach (string sk in SubKeys) {
-                    s = sk;
-                    using (rk = unistall_Key.OpenSubKey(s)) {
+                    using (rk = unistall_Key.OpenSubKey(sk)) {
                         ret |= (rk.GetValue("DisplayName") ?? "").ToString().Contains(program);
                     }
                 }
@@ -221,8 +220,8 @@ namespace FirstRun
         private void lbl_support_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { Process.Start(@"http://www.launchpad-vendor.example/support"); }
         private void cb_main_CheckedChanged(object sender, EventArgs e) { }
         private void btn_Finish_Click(object sender, EventArgs e) { this.Close(); }
-        private void abtn_Next_EnabledChanged(object sender, EventArgs e) { string s = ""; s = abtn_Next.Enabled ? "" : "_off"; Image old = abtn_Next.BackgroundImage; abtn_Next.BackgroundImage = new Bitmap(setpic("button_right" + s, "png")); if (old != null) old.Dispose(); this.Refresh(); }
-        private void abtn_Back_EnabledChanged(object sender, EventArgs e) { string s = ""; s = abtn_Back.Enabled ? "" : "_off"; Image old = abtn_Back.BackgroundImage; abtn_Back.BackgroundImage = new Bitmap(setpic("button_left" + s, "png")); if (old != null) old.Dispose(); this.Refresh(); }
+        private void abtn_Next_EnabledChanged(object sender, EventArgs e) { string s = abtn_Next.Enabled ? "" : "_off"; Image old = abtn_Next.BackgroundImage; abtn_Next.BackgroundImage = new Bitmap(setpic("button_right" + s, "png")); if (old != null) old.Dispose(); this.Refresh(); }
+        private void abtn_Back_EnabledChanged(object sender, EventArgs e) { string s = abtn_Back.Enabled ? "" : "_off"; Image old = abtn_Back.BackgroundImage; abtn_Back.BackgroundImage = new Bitmap(setpic("button_left" + s, "png")); if (old != null) old.Dispose(); this.Refresh(); }
         private void p_check_MouseClick(object sender, MouseEventArgs e) { 
             Image old = p_check.BackgroundImage;
             p_check.BackgroundImage = p_check.BackgroundImage == null ? new Bitmap(setpic("checkmark", "png")) : null; 
