@@ -120,7 +120,7 @@ namespace FirstRun
             if (next < 0 && tmr_Device.Enabled) { next = -1; dev_mgr_started = false; device_timeout = 30; } // can't force the next button to work right when waiting
 
             if (cat_num == 9 && next == -1) next = -2;
-            if (cat_num == 11 && next > 0) return; // stop if finished
+            if (cat_num == steps.Length && next > 0) return; // stop if finished
 
             if (next < 0) program_name = ""; // setup starts only when leaving its page forwards
             tmr_Device.Stop();
